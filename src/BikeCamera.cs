@@ -23,6 +23,7 @@ public class BikeCamera : MonoBehaviour
 
 		GameObject car = cars[GameConstants.selectedCarIndex];
 		target = car.transform;
+		GameObject.Find("CameraButton").GetComponent<DialogButton>().TouchDown_Click_Event += camerabutton_ClickListener;
     }
 	void Update () 
 	{

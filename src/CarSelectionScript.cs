@@ -91,6 +91,7 @@ public class CarSelectionScript : MonoBehaviour {
 		LockedDialog.SetActive(false);
 		
 		ButtonSoundObject = (GameObject.Find("ButtonSoundObject"));
+		sceneSwitcher = GameObject.Find("SceneSwitcher").GetComponent<SceneSwitcher>();
 		
 		PreviousCarButton.gameObject.SetActive(selectedIndex>0);
 		
@@ -255,7 +256,7 @@ public class CarSelectionScript : MonoBehaviour {
 			GameConstants.selectedCarIndex = selectedIndex;
 			if(PlayerPrefs.GetInt(MoPubAds._RemoveAdPrefs)==0)
 			MoPubAds.showAd(MoPubAds._interstitialOnStartId);
-			Application.LoadLevel("Level Selection");
+			sceneSwitcher.LoadLevelSelectionScene(sceneSwitcher.GetCarSelectionScene());
 		}
 		
 	}

@@ -110,6 +110,7 @@ public class Game : MonoBehaviour
 		rateUsDialog.RateLaterButton.TouchDown_Click_Event+=RateLaterButton_OnClickListener;
 		rateUsDialog.SetActive(false);
 		
+		objectivesDialog=GameObject.Find("ObjectiveDialog").GetComponent<ObjectiveDialog>();
 		
 		text_gametime=GameObject.Find("text_gametime").GetComponent<TextMesh>();
 		text_gamecash=GameObject.Find("text_gamecash").GetComponent<TextMesh>();
@@ -360,10 +361,10 @@ public class Game : MonoBehaviour
 		int level=PlayerPrefs.GetInt("level");
 		
 		Debug.Log(level);
-		if(PlayerPrefs.GetInt("UnlockedLevel")==PlayerPrefs.GetInt("level"))
+		if(PlayerPrefs.GetInt("unlockedlevels")==level-1)
 		{
 			Debug.Log(level);
-			PlayerPrefs.SetInt("UnlockedLevel",level+1);
+			PlayerPrefs.SetInt("unlockedlevels",level);
 			PlayerPrefs.SetInt("totalcash",GameConstants.totalCash);
 			PlayerPrefs.Save();
 		}

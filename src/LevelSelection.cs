@@ -44,8 +44,6 @@ public class LevelSelection : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		PlayerPrefs.DeleteAll(); 
-
 		//unlocked levels;
 		unlockedLevels = PlayerPrefs.GetInt("unlockedlevels");
 		// Hides the first child of Level1 up to Level(unlockedLevels+1). With 0 stored, only
@@ -189,6 +187,8 @@ public class LevelSelection : MonoBehaviour
 	
 	public void SelectButton_OnClick( GameObject sender ){
 		ButtonSoundObject.audio.Play();
+		PlayerPrefs.SetInt("level",GameConstants.levelNo+1);
+		PlayerPrefs.Save();
 		Application.LoadLevel("Game");
 	}
 	
@@ -255,7 +255,7 @@ public class LevelSelection : MonoBehaviour
 
 	void unlockLevels(int num)
 	{
-		for(int i=0; i<num; ++i)
+		for(int i=0; i<num && i<this.transform.childCount; ++i)
 		{
 			GameObject randomCar = this.transform.FindChild("Level" + (i+1)).gameObject;
 			randomCar.transform.GetChild(0).gameObject.SetActive(false);

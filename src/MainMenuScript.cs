@@ -28,6 +28,7 @@ public class MainMenuScript : MonoBehaviour {
 	bool chk;
 
 	public GameObject sound;
+	SceneSwitcher sceneSwitcher;
 
 	void OnApplicationQuit()
 	{
@@ -59,6 +60,7 @@ public class MainMenuScript : MonoBehaviour {
 	void Start () {
 	
 		this.audio.Play();
+		sceneSwitcher=GameObject.Find("SceneSwitcher").GetComponent<SceneSwitcher>();
 		//setting listeners
 		playButton.GetComponent<DialogButton>().TouchDown_Click_Event += PlayButton_OnClickListener;
 		feedbackButton.GetComponent<DialogButton>().TouchDown_Click_Event += FeedbackButton_OnClickListener;
@@ -86,7 +88,7 @@ public class MainMenuScript : MonoBehaviour {
 		else
 		{
 			sound.audio.Play();
-			Application.LoadLevel("Bike Selection");
+			sceneSwitcher.LoadModeSelectionScene(sceneSwitcher.GetMainMenuScene());
 		}
 		
 	}

@@ -27,8 +27,9 @@ public class Point : BasePoint
 	}
 	
 	/// <summary>
-	/// Only a collider tagged "bike" counts. The object's own name picks which flag is set, and the
-	/// point then deactivates itself.
+	/// Only a collider tagged "bike" counts. The object's own name picks which flag is set or which
+	/// mission counter of levels.cs goes up (Checkpoint squaerevalue, Destination circlevalue, Refuel
+	/// pentagonvalue, RepairShop firevalue), and the point then deactivates itself.
 	/// </summary>
 	void OnTriggerEnter(Collider collider)
 	{
@@ -43,6 +44,7 @@ public class Point : BasePoint
 			if(transform.name == "Refuel")
 			{
 				refuel = true;
+				GameConstants.pentagonvalue++;
 				
 				gameObject.SetActive(false);
 			}
@@ -62,6 +64,19 @@ public class Point : BasePoint
 			if(transform.name == "RepairShop")
 			{
 				repair = true;
+				GameConstants.firevalue++;
+				
+				gameObject.SetActive(false);
+			}
+			if(transform.name == "Checkpoint")
+			{
+				GameConstants.squaerevalue++;
+				
+				gameObject.SetActive(false);
+			}
+			if(transform.name == "Destination")
+			{
+				GameConstants.circlevalue++;
 				
 				gameObject.SetActive(false);
 			}
