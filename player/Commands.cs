@@ -59,18 +59,23 @@ public static class Commands
 		throw new ArgumentException(g.name + " is not on screen");
 	}
 
+	// The pointer is the mouse, and on a phone a finger too.
+	static void Touch(Vector2 p, bool pressed, TouchPhase phase)
+	{
+		Host.SetPointer(p, pressed);
+		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+			Host.SetTouches(new Touch { position = p, phase = phase });
+		Host.Frames(1);
+	}
+
 	static void Drag(string name, float dx, float dy)
 	{
 		Vector3 p = ScreenPoint(Find(name));
-		Host.SetPointer(p, true);
-		Host.Frames(1);
+		Touch(p, true, TouchPhase.Began);
 		for (int i = 1; i <= 5 && (dx != 0 || dy != 0); i++)
-		{
-			Host.SetPointer(new Vector2(p.x + dx * i / 5, p.y + dy * i / 5), true);
-			Host.Frames(1);
-		}
-		Host.SetPointer(Input.mousePosition, false);
-		Host.Frames(2);
+			Touch(new Vector2(p.x + dx * i / 5, p.y + dy * i / 5), true, TouchPhase.Moved);
+		Touch(Input.mousePosition, false, TouchPhase.Ended);
+		Host.Frames(1);
 	}
 
 	static void Key(KeyCode key)

@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	internal static class Engine
 	{
-		internal class Invoked { public MonoBehaviour owner; public string method; public float at, rate; }
+		internal class Invoked { public MonoBehaviour owner; public string method; public double at, rate; }
 
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Behaviour> behaviours = new List<Behaviour>();
@@ -81,7 +81,7 @@ namespace UnityEngine
 			routines.Remove(c);
 			if (!more || !c.owner.live) return;
 			WaitForSeconds wait = c.routine.Current as WaitForSeconds;
-			c.resumeAt = Time.time + (wait == null ? 0 : wait.seconds);
+			c.resumeAt = Time.now + (wait == null ? 0 : wait.seconds);
 			c.frame = frameCount;
 			routines.Add(c);
 		}
@@ -119,10 +119,10 @@ namespace UnityEngine
 			foreach (Behaviour b in behaviours.ToArray())
 				if (b.live && b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
 			foreach (Coroutine c in routines.ToArray())
-				if (c.resumeAt <= Time.time && c.frame < frameCount && routines.Contains(c)) Step(c);
+				if (c.resumeAt <= Time.now + 1e-6 && c.frame < frameCount && routines.Contains(c)) Step(c);
 			foreach (Invoked i in invokes.ToArray())
 			{
-				if (i.at > Time.time || !invokes.Contains(i)) continue;
+				if (i.at > Time.now + 1e-6 || !invokes.Contains(i)) continue;
 				if (i.rate > 0) i.at += i.rate; else invokes.Remove(i);
 				Call(i.owner, i.method);
 			}

@@ -282,7 +282,7 @@ namespace UnityEngine
 
 		public void InvokeRepeating(string method, float time, float repeatRate)
 		{
-			Engine.invokes.Add(new Engine.Invoked { owner = this, method = method, at = Time.time + time, rate = repeatRate });
+			Engine.invokes.Add(new Engine.Invoked { owner = this, method = method, at = Time.now + time, rate = repeatRate });
 		}
 
 		public void CancelInvoke(string method) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == method); }
@@ -292,7 +292,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal float resumeAt;
+		internal double resumeAt;
 		internal int frame;
 	}
 
