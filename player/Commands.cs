@@ -14,11 +14,14 @@ public static class Commands
 		{
 			line = line.Trim();
 			if (line == "" || line.StartsWith("#")) continue;
-			if (line == "quit" || !Do(line) || Host.QuitRequested) return;
+			if (line == "quit") return;
+			try { Do(line); }
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine(line + ": " + e.Message); }
+			if (Host.QuitRequested) return;
 		}
 	}
 
-	public static bool Do(string line)
+	public static void Do(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string rest = line.Substring(words[0].Length).Trim();
@@ -35,7 +38,6 @@ public static class Commands
 			case "prefs": if (File.Exists(Host.PrefsFile)) Console.Write(File.ReadAllText(Host.PrefsFile)); break;
 			default: Console.WriteLine("unknown command: " + line); break;
 		}
-		return true;
 	}
 
 	static GameObject Find(string name)
