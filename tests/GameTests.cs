@@ -220,9 +220,9 @@ public class GameTests
 		Camera view = Get<Camera>("MainCamera");
 		Do("wait 0.1");
 		Vector3 chase = view.transform.position;
-		Assert.Equal(5, Vector3.Distance(chase, new Vector3(100, 5, 0)), 1);
+		Assert.Equal(5, (chase - new Vector3(100, 5, 0)).magnitude, 1);
 		Do("move Obstacle 100 6 -2.5");
-		Assert.True(Vector3.Distance(view.transform.position, new Vector3(100, 5, 0)) < 3);
+		Assert.True((view.transform.position - new Vector3(100, 5, 0)).magnitude < 3);
 		bike.speed = 150;
 		Do("wait 0.1");
 		Assert.Equal(75, view.fieldOfView);
@@ -241,7 +241,7 @@ public class GameTests
 		Do("click CameraButton");
 		Assert.Equal(new Vector3(110, 10, -10), view.transform.position);
 		Do("click CameraButton", "wait 2");
-		Assert.Equal(0, Vector3.Distance(chase, view.transform.position), 2);
+		Assert.Equal(0, (chase - view.transform.position).magnitude, 2);
 	}
 
 	[Fact]

@@ -20,7 +20,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = (GameObject)original;
 			Engine.loading++;
 			GameObject copy = GameObject.CopyOf(source, null);
 			Engine.loading--;
@@ -28,7 +28,7 @@ namespace UnityEngine
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			if (copy.activeInHierarchy) copy.Propagate(true);
-			return original is GameObject ? copy : copy.GetComponent(original.GetType().Name);
+			return copy;
 		}
 
 		public static void Destroy(Object o) { Engine.destroyQueue.Add(o); }
@@ -174,7 +174,7 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>() where T : Component { return owner.GetComponentsInChildren<T>(); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal List<Transform> children = new List<Transform>();
 		Transform parentTransform;
@@ -203,7 +203,6 @@ namespace UnityEngine
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Transform FindChild(string name)
 		{
