@@ -29,7 +29,7 @@ public class iTween : MonoBehaviour
 	static void Launch(GameObject target, string kind, Hashtable args)
 	{
 		foreach (iTween old in target.GetComponentsInChildren<iTween>())
-			if (old.gameObject == target && old.kind == kind) { old.enabled = false; Destroy(old); }
+			if (old.gameObject == target && old.kind == kind) Destroy(old);
 		iTween t = target.AddComponent<iTween>();
 		t.kind = kind;
 		t.args = args;
@@ -52,7 +52,6 @@ public class iTween : MonoBehaviour
 		Vector3 now = from + (to - from) * t;
 		if (kind == "move") transform.position = now; else transform.localScale = now;
 		if (elapsed < Number("delay", 0) + duration) return;
-		enabled = false;
 		Destroy(this);
 		if (args.ContainsKey("oncomplete"))
 			((GameObject)(args["oncompletetarget"] ?? gameObject)).SendMessage((string)args["oncomplete"]);

@@ -134,7 +134,14 @@ namespace UnityEngine
 		static void Destroyed(Object o)
 		{
 			GameObject g = o as GameObject;
-			if (g == null) { Component c = (Component)o; c.gameObject.components.Remove(c); c.destroyed = true; return; }
+			if (g == null)
+			{
+				Component c = (Component)o;
+				if (c is Behaviour) { Deactivate((Behaviour)c); behaviours.Remove((Behaviour)c); }
+				c.gameObject.components.Remove(c);
+				c.destroyed = true;
+				return;
+			}
 			if (g.activeInHierarchy) g.Propagate(false);
 			g.transform.parent = null;
 			foreach (Transform t in g.GetComponentsInChildren<Transform>().Concat(new[] { g.transform }))
@@ -142,6 +149,7 @@ namespace UnityEngine
 				t.gameObject.destroyed = true;
 				objects.Remove(t.gameObject);
 			}
+			behaviours.RemoveAll(b => b.gameObject.destroyed);
 		}
 
 		static void Mouse()
