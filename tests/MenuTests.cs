@@ -205,6 +205,16 @@ public class MenuTests
 		Do("click Level3");
 		Assert.False(Shown("LockedDialog"));
 		Assert.Equal("Level 3", Text("LevelText"));
+		Start("Main Menu", () =>
+		{
+			GameConstants.lastLevelIndex = 2;
+			PlayerPrefs.SetInt("unlocked", 1);
+			PlayerPrefs.SetInt("unlockedlevels", 15);
+		});
+		Do("wait 0.1");
+		Assert.Empty(GameObject.FindGameObjectsWithTag("LockSprite"));
+		Do("click Level7", "click FlyButton");
+		Assert.Equal(7, Pref("level"));
 	}
 
 	[Fact]
