@@ -99,6 +99,7 @@ public static class Scenes
 		GameObject mode = Obj("ModeSelection", null, 0, 0, 0, false);
 		switcher.ModeSelectionScene = mode;
 		ModeSelection modes = mode.AddComponent<ModeSelection>();
+		mode.AddComponent<free4mode>();
 		modes.CareerModeButton = Button("CareerButton", mode, -3, 0);
 		modes.FreeModeButton = Button("FreeButton", mode, 3, 0);
 		modes.BackButton = Button("BackButton", mode, -7, -4);

@@ -361,15 +361,6 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Free4modeClearsTheSavedLevel()
-	{
-		Level(5);
-		new GameObject("free").AddComponent<free4mode>();
-		Do("wait 0.1");
-		Assert.Equal(0, Pref("level"));
-	}
-
-	[Fact]
 	public void PointsSetTheirFlagsAndHide()
 	{
 		Level(1);

@@ -28,8 +28,10 @@ public class MenuTests
 	[Fact]
 	public void ModeSelectionCareerFreeAndBack()
 	{
-		Start("Main Menu", () => PlayerPrefs.SetInt("level", 1));
-		Do("click PlayButton", "click CareerButton");
+		Start("Main Menu", () => PlayerPrefs.SetInt("level", 3));
+		Do("click PlayButton");
+		Assert.Equal(0, Pref("level"));
+		Do("click CareerButton");
 		Assert.True(Shown("BikeSelection"));
 		Assert.Equal(GameMode.CareerMode, GameConstants.CurrentGameMode);
 		Do("load Main Menu", "click PlayButton", "click ModeSelection/BackButton");
@@ -38,6 +40,8 @@ public class MenuTests
 		Assert.Equal("Game", Application.loadedLevelName);
 		Assert.Equal(GameMode.FreeMode, GameConstants.CurrentGameMode);
 		Assert.Equal("", Text("text_gametime"));
+		Assert.Equal("Level 0", Text("LevelNo"));
+		Assert.Equal("33:17", Text("LevelTime"));
 	}
 
 	[Fact]
@@ -205,16 +209,10 @@ public class MenuTests
 		Do("click Level3");
 		Assert.False(Shown("LockedDialog"));
 		Assert.Equal("Level 3", Text("LevelText"));
-		Start("Main Menu", () =>
-		{
-			GameConstants.lastLevelIndex = 2;
-			PlayerPrefs.SetInt("unlocked", 1);
-			PlayerPrefs.SetInt("unlockedlevels", 15);
-		});
-		Do("wait 0.1");
-		Assert.Empty(GameObject.FindGameObjectsWithTag("LockSprite"));
-		Do("click Level7", "click FlyButton");
-		Assert.Equal(7, Pref("level"));
+		Start("Main Menu", () => { PlayerPrefs.SetInt("unlocked", 1); PlayerPrefs.SetInt("unlockedlevels", 15); });
+		Do("click PlayButton", "click CareerButton", "click SelectButton", "drag Level1 -300 0", "click Level9", "click FlyButton");
+		Assert.DoesNotContain("Exception", Output);
+		Assert.Equal("Level 9", Text("LevelNo"));
 	}
 
 	[Fact]
@@ -255,10 +253,10 @@ public class MenuTests
 	[Fact]
 	public void LevelSelectionBackReturnsToBikeSelection()
 	{
-		Start("Main Menu", () => GameConstants.lastLevelIndex = 2);
-		Do("click BackButton");
-		Assert.True(Shown("BikeSelection"));
-		Assert.False(Shown("LevelSelection"));
+		Start("Main Menu");
+		Do("click PlayButton", "click CareerButton", "click NextButton", "click NextButton", "click SelectButton", "click LevelSelection/BackButton");
+		Assert.True(Shown("BikeSelection") && Shown("Bike0") && Shown("Specs0"));
+		Assert.False(Shown("LevelSelection") || Shown("Specs2"));
 	}
 
 	[Fact]

@@ -108,12 +108,7 @@ namespace UnityEngine
 			if (pendingLoad >= 0) { int index = pendingLoad; pendingLoad = -1; Load(index); }
 			frameCount++;
 			Time.Advance();
-			for (int i = 0; i < startQueue.Count; i++)
-			{
-				Behaviour b = startQueue[i];
-				if (b.live && !b.started) { b.started = true; Call(b, "Start"); }
-			}
-			startQueue.Clear();
+			Starts();
 			Mouse();
 			Triggers();
 			foreach (Behaviour b in behaviours.ToArray())
@@ -126,9 +121,21 @@ namespace UnityEngine
 				if (i.rate > 0) i.at += i.rate; else invokes.Remove(i);
 				Call(i.owner, i.method);
 			}
+			Starts();
 			foreach (Object o in destroyQueue.ToArray()) Destroyed(o);
 			destroyQueue.Clear();
 			Input.EndFrame();
+		}
+
+		// Start runs before the first Update, and for what was enabled during a frame, before that frame's destroys.
+		static void Starts()
+		{
+			for (int i = 0; i < startQueue.Count; i++)
+			{
+				Behaviour b = startQueue[i];
+				if (b.live && !b.started) { b.started = true; Call(b, "Start"); }
+			}
+			startQueue.Clear();
 		}
 
 		static void Destroyed(Object o)
