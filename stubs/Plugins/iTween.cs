@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeOutElastic, easeOutBack, easeInBack, easeOutBounce, easeInOutBounce, easeInOutElastic }
-	public enum LoopType { none, loop, pingPong }
+	public enum EaseType { easeOutElastic, easeOutBack, easeInBack, easeOutBounce, easeInOutBounce, easeInOutElastic }
+	public enum LoopType { none }
 
 	string kind;
 	Hashtable args;

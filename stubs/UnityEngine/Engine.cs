@@ -206,7 +206,6 @@ namespace UnityEngine
 		internal static double now, levelStart;
 		public static float timeScale = 1;
 		public static float deltaTime { get { return 0.02f * timeScale; } }
-		public static float time { get { return (float)Math.Round(now, 5); } }
 		public static float timeSinceLevelLoad { get { return (float)Math.Round(now - levelStart, 5); } }
 
 		internal static void Advance() { now += 0.02 * timeScale; }
@@ -238,8 +237,8 @@ namespace UnityEngine
 		public static int height { get { return 480; } }
 	}
 
-	public enum KeyCode { None, Escape }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{

@@ -36,7 +36,7 @@ namespace UnityEngine
 
 	public class AudioClip : Object { }
 
-	public enum AudioRolloffMode { Logarithmic, Linear }
+	public enum AudioRolloffMode { Linear }
 
 	public class AudioSource : Behaviour
 	{
