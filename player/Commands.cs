@@ -51,6 +51,7 @@ public static class Commands
 	static Vector3 ScreenPoint(GameObject g)
 	{
 		BoxCollider box = g.GetComponent<BoxCollider>();
+		if (box == null) throw new ArgumentException(g.name + " has no collider");
 		foreach (Camera cam in Camera.allCameras.OrderByDescending(c => c.depth))
 		{
 			Vector3 p = cam.WorldToScreenPoint(g.transform.position + box.center);
