@@ -198,7 +198,7 @@ public static class Scenes
 		Obj("Timer").AddComponent<Timer>();
 		Obj("Siren");
 		Obj("HeadLight");
-		Obj("Cutter");
+		GameObject bikeCutter = Obj("Cutter", null, 0, 0, 0, false);
 		Obj("Cutterbn");
 		Picture("Indicator", hud, -7.5f, -1).AddComponent<indications>();
 
@@ -316,7 +316,7 @@ public static class Scenes
 			game.chainMaterial1 = chain1;
 			game.chainMaterial2 = chain2;
 		}
-		bikes[0].AddComponent<cutterattachmnt>();
+		bikes[0].AddComponent<cutterattachmnt>().Cutter = bikeCutter;
 		manager.Cars = bikes;
 
 		GameObject mainCamera = Obj("MainCamera", null, 100, 5, -5);
@@ -355,11 +355,13 @@ public static class Scenes
 		Obj("Node1", path, 0, 0, 10);
 		Obj("Node2", path, 0, 0, 20);
 		Obj("Node3", path, 10, 0, 20);
-		GameObject lion = Obj("LION", gamePlay, 300);
+		GameObject lion = Obj("LION", gamePlay, 310);
 		lion.AddComponent<Animation>();
 		Way_Points run = lion.AddComponent<Way_Points>();
 		run.path = path.GetComponent<PathWay>();
-		run.objectToMoveTowards = path.transform.GetChild(0);
+		run.objectToMoveTowards = path.transform.GetChild(1);
+		run.isCustomStart = true;
+		run.player = lion.transform;
 		run.speed = 10;
 		run.turnSpeed = 5;
 		run.cameraFollow1 = Obj("FollowCamera1", gamePlay);

@@ -272,7 +272,7 @@ public class Game : MonoBehaviour
 	public void SetCash(int cash)
 	{
 		currentCash += cash;
-		text_gamecash.text = GameConstants.totalCash +"";
+		text_gamecash.text = currentCash +"";
 
 	}
 	
@@ -329,7 +329,7 @@ public class Game : MonoBehaviour
 		int tempSS = (ss-seconds);
 		
 		
-		if(tempSS == 0)      
+		if(tempSS <= 0)      
 		{        
 			if(mm!=0)
 			{
@@ -365,7 +365,6 @@ public class Game : MonoBehaviour
 		{
 			Debug.Log(level);
 			PlayerPrefs.SetInt("unlockedlevels",level);
-			PlayerPrefs.SetInt("totalcash",GameConstants.totalCash);
 			PlayerPrefs.Save();
 		}
 		Controllers.SetActive(false);
@@ -375,6 +374,7 @@ public class Game : MonoBehaviour
 		}
 		if(check==0)
 		{
+		PlayerPrefs.SetInt("totalcash",GameConstants.totalCash);
 		showGameOver();
 		ShowRateUsDialog();
 			((BikeGUI)gameObject.GetComponent<BikeGUI>()).enabled = false;

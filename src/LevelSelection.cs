@@ -285,7 +285,7 @@ public class LevelSelection : MonoBehaviour
 					// tagging is zero-based, while text and sprite names are one-based. Tagging 2
 					// shows "Level 3".
 					GameConstants.levelNo = hit.collider.GetComponent<LevelCheck>().tagging;
-					print("levelno"+GameConstants.levelNo + 1);
+					print("levelno"+(GameConstants.levelNo + 1));
 					int i1 = GameConstants.levelNo +1 ;
 					hit.collider.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/Levels/" +i1 +"-2", typeof(Sprite)) as Sprite;
 					print("2D/levelselection/Levels" +i1 + "-2");

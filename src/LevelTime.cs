@@ -32,7 +32,7 @@ public class LevelTime : MonoBehaviour {
 		if(minutes>1) {
 			s+= (int)minutes + ":";
 		} 
-		s+=(int)seconds;
+		s+=((int)seconds).ToString(minutes>1?"00":"0");
 		textMesh.text = s;
 	}
 

@@ -19,7 +19,7 @@ public class Way_Points : MonoBehaviour {
 	public Transform player;
 	
 	Animator animator;
-	void start()
+	void Start()
 	{
 		animator = player.GetComponent<Animator>();
 

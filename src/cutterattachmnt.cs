@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class cutterattachmnt : MonoBehaviour {
 	RaycastHit hit;
+	public GameObject Cutter;
 
 
 	// Use this for initialization
@@ -30,9 +31,9 @@ public class cutterattachmnt : MonoBehaviour {
 
 		if (collisionObject.tag == ("cutter")) 
 		{
-			// GameObject.Find returns only active objects, so "Cutter" must already be active when
-			// this runs.
-			GameObject.Find("Cutter").SetActive(true);
+			// Cutter is hidden until now, and GameObject.Find returns only active objects, so the
+			// component holds it.
+			Cutter.SetActive(true);
 			GameObject.Find("Cutterbn").SetActive(false);
 		}
 	}

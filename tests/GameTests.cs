@@ -70,6 +70,8 @@ public class GameTests
 		Assert.True(Shown("RateUsDialog"));
 		Assert.Contains("showAd interstitialOnGpEnd", Output);
 		Assert.False(Shown("Controller"));
+		Do("click RateLaterButton", "click GameOverDialog/RestartButton", "move Bike0 120 0 20", "move Bike0 110 0 20");
+		Assert.Equal(170, Pref("totalcash"));
 	}
 
 	[Fact]
@@ -293,6 +295,7 @@ public class GameTests
 	public void CutterTriggerShowsTheCutter()
 	{
 		Level(1);
+		Assert.False(Shown("Cutter"));
 		Do("move Bike0 170 0 0");
 		Assert.True(Shown("Cutter"));
 		Assert.False(Shown("Cutterbn"));
