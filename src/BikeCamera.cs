@@ -21,8 +21,7 @@ public class BikeCamera : MonoBehaviour
     void Start()
     {
 
-		GameObject car = cars[GameConstants.selectedCarIndex];
-		target = car.transform;
+		target = cars[GameConstants.selectedCarIndex].transform;
 		GameObject.Find("CameraButton").GetComponent<DialogButton>().TouchDown_Click_Event += camerabutton_ClickListener;
     }
 	void Update () 

@@ -43,7 +43,7 @@ public class CarSelectionScript : MonoBehaviour {
 			}
 			if(unlockAllButton)
 			{
-				unlockAllButton.gameObject.SetActive(PlayerPrefs.GetInt("car"+(Cars.Length-1),0)==0?true:false);
+				unlockAllButton.gameObject.SetActive(PlayerPrefs.GetInt("car"+(Cars.Length-1),0)==0);
 			}
 			if(CarBuyButton)
 			{
@@ -108,7 +108,7 @@ public class CarSelectionScript : MonoBehaviour {
 		
 		unlockAllButton = GameObject.Find("UnlockAllButton").GetComponent<DialogButton>();
 		unlockAllButton.TouchDown_Click_Event += new System.Action<GameObject>(UnlockButtons_onClick);
-		unlockAllButton.gameObject.SetActive(PlayerPrefs.GetInt("car"+(Cars.Length-1),0)==0?true:false);
+		unlockAllButton.gameObject.SetActive(PlayerPrefs.GetInt("car"+(Cars.Length-1),0)==0);
 		
 		ResetPrices();
 	}

@@ -55,7 +55,7 @@ public class DialogButton : MonoBehaviour
 		oldPosition = transform.position;
 		oldScale = transform.localScale;
 		
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 	}
 	
 	public void Reset(){

@@ -377,7 +377,7 @@ public class Game : MonoBehaviour
 		PlayerPrefs.SetInt("totalcash",GameConstants.totalCash);
 		showGameOver();
 		ShowRateUsDialog();
-			((BikeGUI)gameObject.GetComponent<BikeGUI>()).enabled = false;
+			gameObject.GetComponent<BikeGUI>().enabled = false;
 		joy.SetActive(false);
 		check=1;
 		}
@@ -416,7 +416,7 @@ public class Game : MonoBehaviour
 		{
 			GameConstants.gamePlayCount++;
 		}
-		((BikeGUI)gameObject.GetComponent<BikeGUI>()).enabled = false;
+		gameObject.GetComponent<BikeGUI>().enabled = false;
 		
 		
 		CancelInvoke("chainAnimation");
@@ -439,7 +439,7 @@ public class Game : MonoBehaviour
 		gameoverDialog.cash.text=currentCash+"";
 		currentCash = 0;
 		
-		((BikeGUI)gameObject.GetComponent<BikeGUI>()).enabled = false;
+		gameObject.GetComponent<BikeGUI>().enabled = false;
 		joy.SetActive(false);
 		
 		if(GameObject.Find("WheelParticle"))
@@ -467,7 +467,7 @@ public class Game : MonoBehaviour
 		pauseDialog.SetActive(true);
 		Controllers.SetActive(false);
 	
-		((BikeGUI)gameObject.GetComponent<BikeGUI>()).enabled = false;
+		gameObject.GetComponent<BikeGUI>().enabled = false;
 		joy.SetActive(false);
 		
 		pause=true;
@@ -513,7 +513,7 @@ public class Game : MonoBehaviour
 		Controllers.SetActive(true);
 		Time.timeScale=1.0f;
 		
-		((BikeGUI)gameObject.GetComponent<BikeGUI>()).enabled = true;
+		gameObject.GetComponent<BikeGUI>().enabled = true;
 		joy.SetActive(true);
 		
 		pause=false;
@@ -598,9 +598,7 @@ public class Game : MonoBehaviour
 		
 		
 		GameConstants.levelNo++;
-		int level=0;
-		
-		level=PlayerPrefs.GetInt("level");
+		int level=PlayerPrefs.GetInt("level");
 		level++;
 		PlayerPrefs.SetInt("level",level);
 		PlayerPrefs.Save();

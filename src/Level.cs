@@ -10,7 +10,7 @@ public class Level : MonoBehaviour
 		for( int i = 0; i < count; i++ )
 		{
 			// One slot per child. A child without a PickPoint leaves its slot null.
-			pickPoints[i] = this.transform.GetChild(i).GetComponent<PickPoint>() as PickPoint;
+			pickPoints[i] = this.transform.GetChild(i).GetComponent<PickPoint>();
 		}
 	}
 }

@@ -65,7 +65,7 @@ public class LevelSelection : MonoBehaviour
 		unlockAllButton = GameObject.Find("UnlockNowButtons").GetComponent<DialogButton>();
 		unlockAllButton.TouchDown_Click_Event += UnlockButtons_onClick;
 		
-		LevelText = GameObject.Find("LevelText").GetComponent<TextMesh>() as TextMesh;
+		LevelText = GameObject.Find("LevelText").GetComponent<TextMesh>();
 		LockedDialog = GameObject.Find("LockedDialog").gameObject;
 		LockedDialogOkButton = GameObject.Find("LockedDialogOkButton").gameObject;
 		LockedDialogOkButton.GetComponent<DialogButton>().TouchDown_Click_Event += LockedDialogOkButton_OnClick;
@@ -75,7 +75,7 @@ public class LevelSelection : MonoBehaviour
 		for( int i = 0; i < this.transform.childCount; i++ ){
 			Transform t = this.transform.FindChild("Level" + (i + 1));
 			if( t != null ){
-				LevelCheck levelCheck = t.gameObject.AddComponent<LevelCheck>() as LevelCheck;
+				LevelCheck levelCheck = t.gameObject.AddComponent<LevelCheck>();
 				levelCheck.tagging =i;
 				
 				if(i > unlockedLevels) {
@@ -109,7 +109,7 @@ public class LevelSelection : MonoBehaviour
 			for( int i = 0; i < this.transform.childCount; i++ ){
 				Transform t = this.transform.FindChild("Level" + (i + 1));
 				if( t != null ){
-					LevelCheck levelCheck = t.gameObject.GetComponent<LevelCheck>() as LevelCheck;
+					LevelCheck levelCheck = t.gameObject.GetComponent<LevelCheck>();
 					if(levelCheck != null) {
 						levelCheck.isLocked = false;
 					}
@@ -149,7 +149,7 @@ public class LevelSelection : MonoBehaviour
 			for( int i = 0; i < this.transform.childCount; i++ ){
 				Transform t = this.transform.FindChild("Level" + (i + 1));
 				if( t != null ){
-					LevelCheck levelCheck = t.gameObject.GetComponent<LevelCheck>() as LevelCheck;
+					LevelCheck levelCheck = t.gameObject.GetComponent<LevelCheck>();
 					levelCheck.isLocked = false;
 				}
 			}
@@ -228,7 +228,7 @@ public class LevelSelection : MonoBehaviour
 		// Only x moves. It is clamped between the x of LevelLength's first child and -100.
 		transform.position =
 				new Vector3(Mathf.Clamp(curPosition.x,
-				                                ((Transform)LevelLength.transform.GetChild(0)).transform.position.x,
+				                                LevelLength.transform.GetChild(0).position.x,
 				                                -100f),
 				            			transform.position.y,
 				            			transform.position.z);
@@ -248,8 +248,7 @@ public class LevelSelection : MonoBehaviour
 	{
 		for(int i=0; i<this.transform.childCount; ++i){
 			Transform cc = this.transform.FindChild("Level" + (i+1));
-			int j = i+1;
-			cc.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/Levels/" + j, typeof(Sprite)) as Sprite;
+			cc.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/Levels/" + (i+1), typeof(Sprite)) as Sprite;
 		}
 	}
 
