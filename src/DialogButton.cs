@@ -8,7 +8,7 @@ public class DialogButton : MonoBehaviour
 	bool isTouchDown;
 	private bool isActive=true;
 	
-	// Flag to indicate weather there is a texture associated with this button or not.
+	// Flag to indicate whether there is a texture associated with this button or not.
 	public bool hasTexture = false;
 	
 	// Flag to set the buttons disabled.
@@ -102,9 +102,9 @@ public class DialogButton : MonoBehaviour
 			Vector2 p = new Vector2(Input.mousePosition.x,Screen.height-Input.mousePosition.y);
 			if(Application.platform==RuntimePlatform.Android){
 				for (int i = 0; i < Input.touchCount; ++i) {
-					Touch touches = Input.GetTouch(i);
-					ray = cam.ScreenPointToRay(touches.position);
-					if(touches.phase == TouchPhase.Began){
+					Touch touch = Input.GetTouch(i);
+					ray = cam.ScreenPointToRay(touch.position);
+					if(touch.phase == TouchPhase.Began){
 						if (Physics.Raycast(ray, out hit,100)){
 							if(hit.collider.transform == transform){
 								selected = transform;
@@ -126,7 +126,7 @@ public class DialogButton : MonoBehaviour
 						}
 					}
 					
-					if(touches.phase == TouchPhase.Moved){
+					if(touch.phase == TouchPhase.Moved){
 						if(selected!=null && !disabled){
 							if (Physics.Raycast(ray, out hit,100)){
 								if(selected == hit.collider.transform)
@@ -145,7 +145,7 @@ public class DialogButton : MonoBehaviour
 								}
 							}
 						}
-					} else if(touches.phase == TouchPhase.Ended){
+					} else if(touch.phase == TouchPhase.Ended){
 						if(selected!=null){
 							if(isTouchDown){
 								isTouchDown = false;

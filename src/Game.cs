@@ -67,7 +67,7 @@ public class Game : MonoBehaviour
 		GameConstants.Reset();
 
 		missionDialog=GameObject.Find("MissionStatDialog").GetComponent<MissionStatDialog>();
-		missionDialog.OnCompleteEvent+=OnDialougComplete;
+		missionDialog.OnCompleteEvent+=OnDialogComplete;
 
 		
 		Time.timeScale=1.0f;
@@ -136,7 +136,7 @@ public class Game : MonoBehaviour
 		
 		}
 	
-	public static int adMobInterstiailCount=1;
+	public static int adMobInterstitialCount=1;
 	
 	
 	
@@ -254,7 +254,7 @@ public class Game : MonoBehaviour
 		
 	}
 	
-	private void OnDialougComplete(GameObject sender)
+	private void OnDialogComplete(GameObject sender)
 	{
 		Debug.Log("on object dialouge complete");
 	}
@@ -399,17 +399,17 @@ public class Game : MonoBehaviour
 		gameoverDialog.total_cash.text=GameConstants.totalCash+"";
 
  
-		if(adMobInterstiailCount==1)             
+		if(adMobInterstitialCount==1)             
 		{
 			Debug.Log("chartboost");
             
-            adMobInterstiailCount=2;
+            adMobInterstitialCount=2;
         }
-        else if(adMobInterstiailCount==2)
+        else if(adMobInterstitialCount==2)
         {
             Debug.Log("heyzap");
             
-            adMobInterstiailCount=1;
+            adMobInterstitialCount=1;
         }
 		
 		if(GameConstants.gamePlayCount <=1 )

@@ -4,7 +4,7 @@ public static class GameConstants
 {
 	public static int firevalue;
 	public static int pentagonvalue;
-	public static int squaerevalue;
+	public static int squarevalue;
 	public static int circlevalue;
 	public static bool isGameOver;
 	public static bool isGamePaused;
@@ -42,7 +42,7 @@ public static class GameConstants
 		isAdsEnabled=false;
 	}
 	
-	public static int adMobInterstiailCount=2;
+	public static int adMobInterstitialCount=2;
 	
 	
 	public static void Reset()

@@ -23,7 +23,7 @@ public class LevelTime : MonoBehaviour {
 			PlayerPrefs.Save();
 			Application.LoadLevel("Game Over");
 		} 
-		calculateTimeValeus();
+		calculateTimeValues();
 		string s=string.Empty;
 		if(hours>1) {
 			s+= (int)hours+ ":";
@@ -36,7 +36,7 @@ public class LevelTime : MonoBehaviour {
 		textMesh.text = s;
 	}
 
-	void calculateTimeValeus() {
+	void calculateTimeValues() {
 		minutes = levelTime/60;
 		hours = minutes/60;
 		seconds = levelTime %60;

@@ -4,7 +4,7 @@ using System;
 public class Passenger : MonoBehaviour {
 	public event Action<GameObject> OnWalkCompleteEvent;
 	
-	bool starWalking;
+	bool isWalking;
 	bool isDropped;
 	GameObject target;
 	// Use this for initialization
@@ -12,7 +12,7 @@ public class Passenger : MonoBehaviour {
 	}
 	
 	public void Walk(GameObject target_){
-		starWalking = true;
+		isWalking = true;
 		animation.Play ("Walk");
 		target = target_;
 	}
@@ -30,7 +30,7 @@ public class Passenger : MonoBehaviour {
 			transform.Translate(0,0,0.04f);
 		}
 
-		if (starWalking) {
+		if (isWalking) {
 						Vector3 pos = new Vector3 (transform.position.x, transform.position.y + 2.5f, transform.position.z);
 			if(target != null)
 				transform.LookAt(target.transform);
@@ -49,7 +49,7 @@ public class Passenger : MonoBehaviour {
 										else {
 												if(OnWalkCompleteEvent != null) 
 													OnWalkCompleteEvent(gameObject); 
-												starWalking = false;
+												isWalking = false;
 										}
 								}
 						}

@@ -7,7 +7,7 @@ public class Point : BasePoint
 	/// </summary>
 	public static bool check = false;
 	public static bool refuel;
-	public static bool shoping;
+	public static bool shopping;
 	public static bool hospital;
 	public static bool repair;
 	public PickPoint parentPoint;
@@ -16,7 +16,7 @@ public class Point : BasePoint
 	{
 		check = false;
 		refuel = false;
-		 shoping= false;
+		 shopping= false;
 		hospital = false;
 		repair = false;
 	}
@@ -28,7 +28,7 @@ public class Point : BasePoint
 	
 	/// <summary>
 	/// Only a collider tagged "bike" counts. The object's own name picks which flag is set or which
-	/// mission counter of levels.cs goes up (Checkpoint squaerevalue, Destination circlevalue, Refuel
+	/// mission counter of levels.cs goes up (Checkpoint squarevalue, Destination circlevalue, Refuel
 	/// pentagonvalue, RepairShop firevalue), and the point then deactivates itself.
 	/// </summary>
 	void OnTriggerEnter(Collider collider)
@@ -50,7 +50,7 @@ public class Point : BasePoint
 			}
 			if(transform.name == "ShoppingMall_1")
 			{
-				shoping = true;
+				shopping = true;
 				
 				gameObject.SetActive(false);
 			}
@@ -70,7 +70,7 @@ public class Point : BasePoint
 			}
 			if(transform.name == "Checkpoint")
 			{
-				GameConstants.squaerevalue++;
+				GameConstants.squarevalue++;
 				
 				gameObject.SetActive(false);
 			}

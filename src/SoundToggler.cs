@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// This script toggles the sound on/off when entering a trigger collider.
-/// An example of usage could be turning on ambporg sounds when entering a forest, this 
+/// An example of usage could be turning on ambient sounds when entering a forest, this 
 /// script then being put on a trigger surrounding same forest.
 /// </summary>
 

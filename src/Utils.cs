@@ -20,10 +20,10 @@ public class Utils
 	public static float getY(float valY)
 	{
 		//calculate percentage
-		float percentageOfHeigth = ((valY/480)*100);
+		float percentageOfHeight = ((valY/480)*100);
 		
 		//calculate Y as per screen Height
-		return ((percentageOfHeigth/100)*Screen.height);
+		return ((percentageOfHeight/100)*Screen.height);
 	}	
 
 	public bool isBackKeyPressed() 

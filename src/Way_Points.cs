@@ -9,7 +9,7 @@ public class Way_Points : MonoBehaviour {
 	public int currentNodeIndex;
 	public GameObject cameraFollow1;
 	public GameObject cameraFollow2;
-	Transform currentNodeTrasform;
+	Transform currentNodeTransform;
 	//Player and behaviours
 	public bool isCustomStart = false;
 
@@ -36,7 +36,7 @@ public class Way_Points : MonoBehaviour {
 		else
 		{
 			//get the gameobject of the current node
-			currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+			currentNodeTransform = path.nodes[currentNodeIndex].transform;
 		}
 	}
 	
@@ -103,7 +103,7 @@ public class Way_Points : MonoBehaviour {
 	
 	void checkAndChangeNextNode()
 	{
-		//if the distance between th tran  and the current node is <2 then change the objective to the next node
+		//if the distance between this transform and the current node is <2 then change the objective to the next node
 		if((this.transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2.0f) {
 			currentNodeIndex++;
 			if(currentNodeIndex < path.nodes.Length)
@@ -120,7 +120,7 @@ public class Way_Points : MonoBehaviour {
 		{
 			currentNodeIndex =0;
 			objectToMoveTowards = path.nodes[currentNodeIndex];
-			currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+			currentNodeTransform = path.nodes[currentNodeIndex].transform;
 		}
 	}
 	
@@ -134,7 +134,7 @@ public class Way_Points : MonoBehaviour {
 		path=path_;
 		currentNodeIndex = 0;
 		objectToMoveTowards = path.nodes[currentNodeIndex];
-		currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+		currentNodeTransform = path.nodes[currentNodeIndex].transform;
 		follow=false;
 	}
 	
@@ -151,7 +151,7 @@ public class Way_Points : MonoBehaviour {
 				Debug.Log("---->customNodeIndex:" + i);
 				currentNodeIndex = i;
 				objectToMoveTowards = path.nodes[i];
-				currentNodeTrasform = objectToMoveTowards.transform;
+				currentNodeTransform = objectToMoveTowards.transform;
 				break;
 			}
 		}

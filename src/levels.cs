@@ -15,7 +15,7 @@ public class levels : MonoBehaviour {
 		GameConstants.circlevalue = 0;
 		GameConstants.firevalue = 0;
 		GameConstants.pentagonvalue = 0;
-		GameConstants.squaerevalue = 0;
+		GameConstants.squarevalue = 0;
 
 		// selectedCarIndex must be a valid index into bike.
 		GameObject currentBike = bike [GameConstants.selectedCarIndex];
@@ -45,81 +45,81 @@ public class levels : MonoBehaviour {
 			}
 			break;
 
-		case 2: if (GameConstants.circlevalue == 1 && GameConstants.squaerevalue == 1) {
+		case 2: if (GameConstants.circlevalue == 1 && GameConstants.squarevalue == 1) {
 				game.MissionComplete ();
 				Debug.Log ("levels  2 circle value");
 			}
 			break;
 
-		case 3: if (GameConstants.squaerevalue == 2) {
+		case 3: if (GameConstants.squarevalue == 2) {
 				game.MissionComplete ();
 				Debug.Log ("levels 3");
 			}
 			break;
 
-		case 4:if (GameConstants.circlevalue == 1 && GameConstants.squaerevalue == 1) {
+		case 4:if (GameConstants.circlevalue == 1 && GameConstants.squarevalue == 1) {
 				game.MissionComplete ();
 				Debug.Log ("levels 4");
 			}
 			break;
 
-		case 5: if (GameConstants.squaerevalue == 2) {
+		case 5: if (GameConstants.squarevalue == 2) {
 				game.MissionComplete ();
 				Debug.Log ("levels 5");
 			}
 			break;
 
-		case 6: if (GameConstants.squaerevalue == 1&&GameConstants.pentagonvalue==1) {
+		case 6: if (GameConstants.squarevalue == 1&&GameConstants.pentagonvalue==1) {
 				game.MissionComplete ();
 				Debug.Log ("levels 6");
 			}
 			break;
 
-		case 7: if (GameConstants.circlevalue == 1 && GameConstants.squaerevalue == 2) {
+		case 7: if (GameConstants.circlevalue == 1 && GameConstants.squarevalue == 2) {
 				game.MissionComplete ();
 				Debug.Log ("levels 7");
 			}
 			break;
 
-		case 8: if (GameConstants.pentagonvalue == 1 && GameConstants.squaerevalue == 2) {
+		case 8: if (GameConstants.pentagonvalue == 1 && GameConstants.squarevalue == 2) {
 				game.MissionComplete ();
 				Debug.Log ("levels 8");
 			}
 			break;
 
-		case 9: if (GameConstants.circlevalue == 1 && GameConstants.squaerevalue == 2) {
+		case 9: if (GameConstants.circlevalue == 1 && GameConstants.squarevalue == 2) {
 				game.MissionComplete ();
 				Debug.Log ("levels 8");
 			}
 			break;
 
-		case 10: if ( GameConstants.pentagonvalue == 1 && GameConstants.squaerevalue == 1&& GameConstants.circlevalue==1) {
+		case 10: if ( GameConstants.pentagonvalue == 1 && GameConstants.squarevalue == 1&& GameConstants.circlevalue==1) {
 				game.MissionComplete ();
 			}
 			break;
 
-		case 11: if ( GameConstants.firevalue == 1 && GameConstants.squaerevalue == 2) {
+		case 11: if ( GameConstants.firevalue == 1 && GameConstants.squarevalue == 2) {
 				game.MissionComplete ();
 			}
 			break;
 
 		case 12:
-			if (GameConstants.circlevalue == 1 && GameConstants.squaerevalue == 2) {
+			if (GameConstants.circlevalue == 1 && GameConstants.squarevalue == 2) {
 				game.MissionComplete ();
 			}
 			break;
 
-		case 13: if ( GameConstants.pentagonvalue == 1 && GameConstants.squaerevalue ==3) {
+		case 13: if ( GameConstants.pentagonvalue == 1 && GameConstants.squarevalue ==3) {
 				game.MissionComplete ();
 			}
 			break;
 
-		case 14: if ( GameConstants.firevalue == 1 && GameConstants.squaerevalue ==3) {
+		case 14: if ( GameConstants.firevalue == 1 && GameConstants.squarevalue ==3) {
 				game.MissionComplete ();
 			}
 			break;
 
-		case 15: if ( GameConstants.pentagonvalue == 1 && GameConstants.squaerevalue ==3 && GameConstants.circlevalue==1) {
+		case 15: if ( GameConstants.pentagonvalue == 1 && GameConstants.squarevalue ==3 && GameConstants.circlevalue==1) {
 				game.MissionComplete ();
 			}
 			break;

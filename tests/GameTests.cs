@@ -368,7 +368,7 @@ public class GameTests
 	{
 		Level(1);
 		Do("move Bike0 110 0 -30", "move Bike0 120 0 -30", "move Bike0 130 0 -30");
-		Assert.True(Point.check && Point.hospital && Point.shoping);
+		Assert.True(Point.check && Point.hospital && Point.shopping);
 		Assert.False(Shown("Pick") || Shown("Hospital") || Shown("ShoppingMall_1"));
 		Level(11);
 		Do("move Bike0 110 0 110");
