@@ -9,11 +9,11 @@ public class BikeCamera : MonoBehaviour
     public float Angle = 20.0f;
     public LayerMask lineOfSightMask = 0;
     public Transform[] cameraSwitchView;
-	bool cameravalue = false;
+	bool cameraButtonPressed = false;
 	public GUISkin GUISkin;
 	float yVelocity = 0.0F;
 	float xVelocity = 0.0F;
-	int Switch = 0;
+	int currentView = 0;
 	int chk = 1;
 	float backAngle;
     public GameObject[] cars;
@@ -35,16 +35,16 @@ public class BikeCamera : MonoBehaviour
 			transform.GetComponent<MotionBlur>().blurAmount = Mathf.Lerp(transform.GetComponent<MotionBlur>().blurAmount, 0.8f, Time.deltaTime*5);	
 		else
 			transform.GetComponent<MotionBlur>().blurAmount = Mathf.Lerp(transform.GetComponent<MotionBlur>().blurAmount, 0, Time.deltaTime);
-		// Switch runs 0 to Length: 0 is the chase view, n uses cameraSwitchView[n-1].
-		if (cameravalue) {
-			Switch+=1;
-			if (Switch > cameraSwitchView.Length) {
-				Switch = 0;
+		// currentView runs 0 to Length: 0 is the chase view, n uses cameraSwitchView[n-1].
+		if (cameraButtonPressed) {
+			currentView+=1;
+			if (currentView > cameraSwitchView.Length) {
+				currentView = 0;
 			}
-			cameravalue = false;
+			cameraButtonPressed = false;
 		}
 		
-		if(Switch == 0){
+		if(currentView == 0){
 			// In gear 0 above speed 2, view from the front.
 			if(bikeControl.currentGear == 0 && bikeControl.speed > 2){
 				backAngle = 180f;
@@ -60,8 +60,8 @@ public class BikeCamera : MonoBehaviour
 			float targetDistance = AdjustLineOfSight(target.position + new Vector3(0, haight, 0), direction);
 			transform.position = target.position + new Vector3(0, haight, 0) + direction * targetDistance;
 		}else{
-			transform.position = cameraSwitchView[Switch-1].position;
-			transform.rotation = Quaternion.Lerp(transform.rotation, cameraSwitchView[Switch-1].rotation, Time.deltaTime *10);
+			transform.position = cameraSwitchView[currentView-1].position;
+			transform.rotation = Quaternion.Lerp(transform.rotation, cameraSwitchView[currentView-1].rotation, Time.deltaTime *10);
 		}
 	}
     float AdjustLineOfSight(Vector3 target, Vector3 direction)
@@ -77,6 +77,6 @@ public class BikeCamera : MonoBehaviour
 	/// </summary>
 	public void camerabutton_ClickListener(GameObject sender)
 	{
-		cameravalue = true;
+		cameraButtonPressed = true;
 	}
 }

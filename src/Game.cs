@@ -98,7 +98,7 @@ public class Game : MonoBehaviour
 	 	gameoverDialog=GameObject.Find("GameOverDialog").GetComponent<GameOverDialog>();
 		gameoverDialog.RestartButton.TouchDown_Click_Event+=RestartButtonClickListener;
 		gameoverDialog.NextButton.TouchDown_Click_Event+=NextButtonClickListener;
-		gameoverDialog.HomeButton.TouchDown_Click_Event+=HomeButtonClickListeners;
+		gameoverDialog.HomeButton.TouchDown_Click_Event+=GameOverHomeButtonClickListener;
 		gameoverDialog.SetActive(false);
 		
 
@@ -518,7 +518,7 @@ public class Game : MonoBehaviour
 		
 		pause=false;
 	}
-	public void HomeButtonClickListeners(GameObject sender)
+	public void GameOverHomeButtonClickListener(GameObject sender)
 	{
 	
 		Debug.Log("Home() One   : Kim");

@@ -59,11 +59,11 @@ public class LevelSelection : MonoBehaviour
 		
 		LevelLength = GameObject.Find("LevelLength").transform.parent.gameObject;
 		
-		unlockNowButton = GameObject.Find("UnlockAllButton").GetComponent<DialogButton>();
-		unlockNowButton.TouchDown_Click_Event += UnlockButtons_onClick;
-		
-		unlockAllButton = GameObject.Find("UnlockNowButtons").GetComponent<DialogButton>();
+		unlockAllButton = GameObject.Find("UnlockAllButton").GetComponent<DialogButton>();
 		unlockAllButton.TouchDown_Click_Event += UnlockButtons_onClick;
+		
+		unlockNowButton = GameObject.Find("UnlockNowButtons").GetComponent<DialogButton>();
+		unlockNowButton.TouchDown_Click_Event += UnlockButtons_onClick;
 		
 		LevelText = GameObject.Find("LevelText").GetComponent<TextMesh>();
 		LockedDialog = GameObject.Find("LockedDialog").gameObject;
@@ -127,12 +127,12 @@ public class LevelSelection : MonoBehaviour
 		Application.LoadLevel("Store");
 	}
 	public void StoreSuccessfullPurchaseEventListener(string productId) {
-		string portPrefix = "";
+		string bundleid = "";
 		
-		print("**** Level Selection:  StoreSuccessPurchaseEventListener " + portPrefix + ".unlockall");
+		print("**** Level Selection:  StoreSuccessPurchaseEventListener " + bundleid + ".unlockall");
 		
-		if( productId == portPrefix + ".unlockall" 
-			|| productId == portPrefix + ".unlockeverything") {
+		if( productId == bundleid + ".unlockall" 
+			|| productId == bundleid + ".unlockeverything") {
 			
 			unlockAllButton.gameObject.SetActive( false );
 			unlockNowButton.gameObject.SetActive( false );
@@ -161,7 +161,7 @@ public class LevelSelection : MonoBehaviour
 		}
 		
 		// unlockeverything also goes through the level unlock above, then sets this extra flag.
-		if( productId == portPrefix + ".unlockeverything" ) {
+		if( productId == bundleid + ".unlockeverything" ) {
 			PlayerPrefs.SetInt("unlockeverything",1);
 			PlayerPrefs.Save();
 		}
@@ -247,8 +247,8 @@ public class LevelSelection : MonoBehaviour
 	void setLevelDefault()
 	{
 		for(int i=0; i<this.transform.childCount; ++i){
-			Transform cc = this.transform.FindChild("Level" + (i+1));
-			cc.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/Levels/" + (i+1), typeof(Sprite)) as Sprite;
+			Transform level = this.transform.FindChild("Level" + (i+1));
+			level.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/Levels/" + (i+1), typeof(Sprite)) as Sprite;
 		}
 	}
 
@@ -256,8 +256,8 @@ public class LevelSelection : MonoBehaviour
 	{
 		for(int i=0; i<num && i<this.transform.childCount; ++i)
 		{
-			GameObject randomCar = this.transform.FindChild("Level" + (i+1)).gameObject;
-			randomCar.transform.GetChild(0).gameObject.SetActive(false);
+			GameObject level = this.transform.FindChild("Level" + (i+1)).gameObject;
+			level.transform.GetChild(0).gameObject.SetActive(false);
 		}
 	}
 	 
@@ -285,13 +285,13 @@ public class LevelSelection : MonoBehaviour
 					// shows "Level 3".
 					GameConstants.levelNo = hit.collider.GetComponent<LevelCheck>().tagging;
 					print("levelno"+(GameConstants.levelNo + 1));
-					int i1 = GameConstants.levelNo +1 ;
-					hit.collider.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/Levels/" +i1 +"-2", typeof(Sprite)) as Sprite;
-					print("2D/levelselection/Levels" +i1 + "-2");
+					int levelNumber = GameConstants.levelNo +1 ;
+					hit.collider.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/Levels/" +levelNumber +"-2", typeof(Sprite)) as Sprite;
+					print("2D/levelselection/Levels" +levelNumber + "-2");
 					
 					LevelText.text = "Level "+ (GameConstants.levelNo + 1);
 					hover.SetActive(true);
-					icon.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/level images/" +i1, typeof(Sprite)) as Sprite;
+					icon.GetComponent<SpriteRenderer>().sprite = Resources.Load("2D/Level Selection/level images/" +levelNumber, typeof(Sprite)) as Sprite;
 
 				}
 			}

@@ -25,7 +25,7 @@ public class MainMenuScript : MonoBehaviour {
 	/// True while the exit prompt is open; play, more-apps and feedback ignore taps until No clears
 	/// it.
 	/// </summary>
-	bool chk;
+	bool isExitDialogOpen;
 
 	public GameObject sound;
 	SceneSwitcher sceneSwitcher;
@@ -45,7 +45,7 @@ public class MainMenuScript : MonoBehaviour {
 		}
 
 		if((Input.GetKeyUp(KeyCode.Escape))) {
-			chk = true;
+			isExitDialogOpen = true;
 			exitDialog.SetActive(true);
 
 			// Each Escape press reopens the prompt and, without ad removal, shows the start
@@ -81,7 +81,7 @@ public class MainMenuScript : MonoBehaviour {
 
 	public void PlayButton_OnClickListener(GameObject sender)
 	{
-		if (chk)
+		if (isExitDialogOpen)
 		{
 			//do nothing
 		}
@@ -94,7 +94,7 @@ public class MainMenuScript : MonoBehaviour {
 	}
 	public void MoreButton_OnClickListener(GameObject sender)
 	{
-		if (chk)
+		if (isExitDialogOpen)
 		{
 			//do nothing
 		}
@@ -107,7 +107,7 @@ public class MainMenuScript : MonoBehaviour {
 
 	public void FeedbackButton_OnClickListener(GameObject sender)
 	{
-		if (chk)
+		if (isExitDialogOpen)
 		{
 			//do nothing
 		}
@@ -127,7 +127,7 @@ public class MainMenuScript : MonoBehaviour {
 
 
 	public void Exit_NoButton_OnClickListener(GameObject sender)
-	{ 	chk = false; sound.audio.Play();
+	{ 	isExitDialogOpen = false; sound.audio.Play();
 		exitDialog.SetActive(false);	
 	}
 

@@ -99,14 +99,14 @@ public class MissionStatDialog : MonoBehaviour {
 		StartCoroutine(Complete(3.0f));
 	}
 	
-	public void ShowNextObjective(string currentObjectiveText,string NextObjectiveText)
+	public void ShowNextObjective(string currentObjectiveText,string nextObjectiveText)
 	{
 		gameObject.SetActive(true);
 		// Chain: this 0.4 s scale, then F1, then F2 after a 1 s delay plus a 1 s move, which
 		// starts the 3 s wait; the event fires about 5.4 s after this call.
 		iTween.ScaleTo(CurrentObjectiveSprite,iTween.Hash("x",CurrentObjectiveSpriteScaleOld.x-0.1f ,"y",CurrentObjectiveSpriteScaleOld.y-0.1f,"time",0.4f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","F1","oncompletetarget",this.gameObject)); 
 		
-		text_next.text = NextObjectiveText;
+		text_next.text = nextObjectiveText;
 		text_current.text = currentObjectiveText;
 		
 		objectiveAudioSource.PlayOneShot(objectiveSoundClip);
