@@ -41,7 +41,7 @@ public class Objectives : MonoBehaviour {
 			levelsArray.Add(transform.GetChild(i));
 		}
 
-		missionArray=new MissionLevels[15];
+		missionArray=new MissionLevels[GameConstants.totalLevels];
 
 		for(int i=0;i<missionArray.Length;i++){
 			missionArray[i]=new MissionLevels();
