@@ -75,24 +75,24 @@ public class CarSelectionScript : MonoBehaviour {
 		
 		selectedIndex = 0;
 		NextCarButton = GameObject.Find("NextButton").GetComponent<DialogButton>();
-		NextCarButton.TouchDown_Click_Event += new System.Action<GameObject>(NextCarButton_ClickListener);
+		NextCarButton.TouchDown_Click_Event += NextCarButton_ClickListener;
 		PreviousCarButton= GameObject.Find("PrevButton").GetComponent<DialogButton>();
-		PreviousCarButton.TouchDown_Click_Event += new System.Action<GameObject>(PreviousCarButton_ClickListener);
+		PreviousCarButton.TouchDown_Click_Event += PreviousCarButton_ClickListener;
 		SelectButton= GameObject.Find("SelectButton").GetComponent<DialogButton>();
-		SelectButton.TouchDown_Click_Event += new System.Action<GameObject>(SelectCarButton_ClickListener);
+		SelectButton.TouchDown_Click_Event += SelectCarButton_ClickListener;
 		BackButton= GameObject.Find("BackButton").GetComponent<DialogButton>();
-		BackButton.TouchDown_Click_Event += new System.Action<GameObject>(BackCarButton_ClickListener);
+		BackButton.TouchDown_Click_Event += BackCarButton_ClickListener;
 		
 		CarBuyButton = GameObject.Find("CarBuyButton").GetComponent<DialogButton>();
-		CarBuyButton.TouchDown_Click_Event += new System.Action<GameObject>(CarBuyButtonClick);
+		CarBuyButton.TouchDown_Click_Event += CarBuyButtonClick;
 		CarBuyButton.gameObject.SetActive(false);
 		
 		LockedDialog = GameObject.Find("LockedDialog").gameObject;
 		LockedDialogOkButton = GameObject.Find("LockedDialogOkButton").gameObject;
-		LockedDialogOkButton.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(LockedDialogOkButton_OnClick);
+		LockedDialogOkButton.GetComponent<DialogButton>().TouchDown_Click_Event += LockedDialogOkButton_OnClick;
 		LockedDialog.SetActive(false);
 		
-		ButtonSoundObject = (GameObject.Find("ButtonSoundObject"));
+		ButtonSoundObject = GameObject.Find("ButtonSoundObject");
 		sceneSwitcher = GameObject.Find("SceneSwitcher").GetComponent<SceneSwitcher>();
 		
 		PreviousCarButton.gameObject.SetActive(selectedIndex>0);
@@ -107,7 +107,7 @@ public class CarSelectionScript : MonoBehaviour {
 		LockSprite.gameObject.SetActive(false);
 		
 		unlockAllButton = GameObject.Find("UnlockAllButton").GetComponent<DialogButton>();
-		unlockAllButton.TouchDown_Click_Event += new System.Action<GameObject>(UnlockButtons_onClick);
+		unlockAllButton.TouchDown_Click_Event += UnlockButtons_onClick;
 		unlockAllButton.gameObject.SetActive(PlayerPrefs.GetInt("car"+(Cars.Length-1),0)==0);
 		
 		ResetPrices();
@@ -199,15 +199,15 @@ public class CarSelectionScript : MonoBehaviour {
 	
 	public void ShowLockedDialog(){
 		LockedDialog.SetActive(true);
-		SelectButton.GetComponent<DialogButton>().SetActive(false);
-		BackButton.GetComponent<DialogButton>().SetActive(false);
+		SelectButton.SetActive(false);
+		BackButton.SetActive(false);
 	}
 	
 	public void LockedDialogOkButton_OnClick(GameObject sender){
 		ButtonSoundObject.audio.Play();
 		LockedDialog.SetActive(false);
-		SelectButton.GetComponent<DialogButton>().SetActive(true);
-		BackButton.GetComponent<DialogButton>().SetActive(true);
+		SelectButton.SetActive(true);
+		BackButton.SetActive(true);
 	}
 	
 	public void NextCarButton_ClickListener(GameObject sender){
